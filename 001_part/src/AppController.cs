@@ -15,6 +15,8 @@ public class AppController : MonoBehaviour {
   ServedAtOne = 0, ServedAtTwo = 0, ServedAtThree = 0;
 
   public	static	bool	AlreadyPlaced = false;
+  public	static	bool	Position1 = false, Position2 = false, Position3 = false;
+  public	static	int	HighScores = 0;
 
   public	static	void	ClickSound()
   {
