@@ -31,16 +31,19 @@ public class Anims : MonoBehaviour {
 		if (pos == 1) {
 		
 		  AppController.Position1 = false;
+		  AppController.ServedAtOne = 0;
 			PlayerController.DeactiveAll(PlayerController.ItemsAtPos1);
 		
 	 } else if (pos == 2) {
 		
 		  AppController.Position2 = false;
+		  AppController.ServedAtTwo = 0;
 			PlayerController.DeactiveAll(PlayerController.ItemsAtPos2);
 
 	 } else if  (pos == 3) {
 		
 		  AppController.Position3 = false;
+		  AppController.ServedAtThree = 0;
 			PlayerController.DeactiveAll(PlayerController.ItemsAtPos3);
 		}
 

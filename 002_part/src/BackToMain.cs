@@ -32,6 +32,7 @@ public class BackToMain : MonoBehaviour {
 							AppController.ClickSound();
 
 						Time.timeScale = 0;
+						AppController.IsPaused = true;
 					}
 					else if(btnType == 1)
 					{ 
@@ -39,6 +40,7 @@ public class BackToMain : MonoBehaviour {
 							AppController.ClickSound();
 
 						Time.timeScale = 1;
+						AppController.IsPaused = false;
 					}
 					else if(btnType == 2)
 					{ 
