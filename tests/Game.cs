@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -15,7 +14,8 @@ public abstract class Game {
 		AppController.Reset();
 		AppController.isMusic = AppController.isSound = true;
 		GamePlaySound.AudioBegin = false;
-		PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
+		PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), "prefs-tests.txt");
+		File.Delete(PlayerPrefs.FilePath);
 		Scenes.Register();
 	}
 
