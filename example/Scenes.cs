@@ -24,9 +24,9 @@ public static class Scenes {
 		new GameObject("MainMenuSound").AddComponent<MainMenuSound>().SoundClip = new AudioClip { name = "menu" };
 		new GameObject("StopGamePlay").AddComponent<StopGamePlay>();
 		new GameObject("ClickObj").AddComponent<AudioSource>();
-		Button<a>("Play", 10, 10).btnType = 1;
-		Button<a>("MoreGames", 20, 10).btnType = 2;
-		Button<a>("RateUs", 30, 10).btnType = 3;
+		Button<MenuBtn>("Play", 10, 10).btnType = 1;
+		Button<MenuBtn>("MoreGames", 20, 10).btnType = 2;
+		Button<MenuBtn>("RateUs", 30, 10).btnType = 3;
 		GameObject main = new GameObject("MainPanel"), help = Hidden(new GameObject("HelpPanel"));
 		Btns helpButton = Button<Btns>("Help", 40, 10);
 		helpButton.btnType = 1;
@@ -73,10 +73,10 @@ public static class Scenes {
 		string[] pauseButtons = { "Pause", "Resume", "Restart", "Menu" };
 		for(int i = 0; i < 4; i++)
 			Button<BackToMain>(pauseButtons[i], 10 + 10 * i, 90).btnType = i;
-		a sound = Button<a>("SoundBtn", 60, 90);
+		MenuBtn sound = Button<MenuBtn>("SoundBtn", 60, 90);
 		sound.btnType = 4;
 		sound.changeSprite = new Sprite { name = "SoundOff" };
-		a click = Button<a>("ClickBtn", 70, 90);
+		MenuBtn click = Button<MenuBtn>("ClickBtn", 70, 90);
 		click.btnType = 5;
 		click.changeSprite = new Sprite { name = "ClickOff" };
 

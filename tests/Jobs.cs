@@ -91,7 +91,7 @@ public class Jobs : Game {
 		Assert.False(AppController.isMusic);
 		Do("tap 70 90");
 		Assert.True(AppController.isMusic);
-		Obj("SoundBtn").GetComponent<a>().lvlNumber = 1;
+		Obj("SoundBtn").GetComponent<MenuBtn>().lvlNumber = 1;
 		Do("tap 60 90");
 		Assert.Equal(0.7f, track.volume);
 	}

@@ -4,7 +4,7 @@ using UnityEngine;
 /// Menu button: btnType 1 starts the game, 2 and 3 open store pages, 4 toggles sound, 5 toggles
 /// click sound.
 /// </summary>
-public class a : MonoBehaviour {
+public class MenuBtn : MonoBehaviour {
 
 	public Sprite changeSprite;
 	private SpriteRenderer spriteChange;
