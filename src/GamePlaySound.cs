@@ -18,7 +18,7 @@ public class GamePlaySound : MonoBehaviour
         if (AppController.isSound && !GamePlaySound.AudioBegin)
         {
             UnityEngine.Object.DontDestroyOnLoad(this.gameObject);
-            GamePlaySound.SoundSource = (AudioSource)base.gameObject.AddComponent(typeof(AudioSource));
+            GamePlaySound.SoundSource = base.gameObject.AddComponent<AudioSource>();
             GamePlaySound.SoundSource.loop = true;
             GamePlaySound.SoundSource.clip = this.SoundClip;
             GamePlaySound.SoundSource.volume = 0.7f;

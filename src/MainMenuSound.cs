@@ -12,7 +12,7 @@ public class MainMenuSound : MonoBehaviour
         // afterwards.
         AppController.isMusic = true;
         AppController.isSound = true;
-        MainMenuSound.SoundSource = (AudioSource)base.gameObject.AddComponent(typeof(AudioSource));
+        MainMenuSound.SoundSource = base.gameObject.AddComponent<AudioSource>();
         MainMenuSound.SoundSource.loop = true;
         MainMenuSound.SoundSource.clip = this.SoundClip;
         if (AppController.isMusic)

@@ -19,7 +19,7 @@ public class MenuBtn : MonoBehaviour {
 
 	void Awake()
 	{
-		spriteChange = (SpriteRenderer)GetComponent(typeof(SpriteRenderer));
+		spriteChange = GetComponent<SpriteRenderer>();
 	}
 
 	void Start () 
