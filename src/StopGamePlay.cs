@@ -6,13 +6,13 @@ public class StopGamePlay : MonoBehaviour
 {
     public void Awake()
     {
-        GameObject gameObject = GameObject.Find("GamePlayM");
-        if (gameObject)
+        GameObject sound = GameObject.Find("GamePlayM");
+        if (sound)
         {
             // Cleared before destroying so the next play scene builds a fresh source instead of
             // reusing the destroyed one.
             GamePlaySound.AudioBegin = false;
-            UnityEngine.Object.Destroy(gameObject);
+            UnityEngine.Object.Destroy(sound);
         }
     }
 
